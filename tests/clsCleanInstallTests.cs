@@ -1,0 +1,57 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace QBInstallTool
+{
+    //Needs stubs/ first on PATH for cmd.exe and taskkill.exe (see README)
+    public class clsCleanInstallTests
+    {
+        [Theory]
+        [InlineData("2019", "QBDataServiceUser29")]
+        [InlineData("19.0", "QBDataServiceUser29")]
+        public void KillTasksEndsTheProcessesAndNamesTheServiceUser(string prodYear, string serviceUser)
+        {
+            string program = Path.Combine(Path.GetTempPath(), "qbw32.exe");
+            File.Copy("/bin/sleep", program, true);
+            Process qb = Process.Start(program, "60");
+            clsCleanInstall cleanInstall = new clsCleanInstall();
+            cleanInstall.ProdYear = prodYear;
+
+            cleanInstall.KillTasks();
+
+            Assert.True(qb.WaitForExit(5000));
+            Assert.Contains(serviceUser, File.ReadAllText(Path.Combine(Path.GetTempPath(), "taskkill.bat")));
+        }
+
+        [Fact]
+        public void CleaninstallRenamesOnlyTheChosenYearsFolders()
+        {
+            string work = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string folder = @"C:\Program Files\Intuit\QuickBooks 2019";
+            string otherYear = @"C:\Program Files\Intuit\QuickBooks 2018";
+            Directory.CreateDirectory(Path.Combine(work, folder));
+            Directory.CreateDirectory(Path.Combine(work, otherYear));
+            string before = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = work;
+            try
+            {
+                clsCleanInstall cleanInstall = new clsCleanInstall();
+                cleanInstall.Product = "";
+                cleanInstall.ProdYear = "2019";
+
+                cleanInstall.Cleaninstall();
+
+                Assert.False(Directory.Exists(folder));
+                Assert.Single(Directory.GetDirectories(work, folder + "_*"));
+                Assert.True(Directory.Exists(otherYear));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = before;
+                Directory.Delete(work, true);
+            }
+        }
+    }
+}
