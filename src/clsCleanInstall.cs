@@ -32,6 +32,24 @@ namespace QBInstallTool
         string renamefolder3 = "";
         string renamefolder4 = "";
 
+        //Get Setup Version (highest installed version, e.g. "29.0" gives "29")
+        public void GetSetupVersion()
+        {
+            RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Intuit\QuickBooks");
+            //Leave both versions as they are when nothing is installed
+            if (key != null)
+            {
+                //Versions are two digits and a point ("17.0" to "29.0"), so they sort as text
+                string[] versions = key.GetSubKeyNames();
+                Array.Sort(versions);
+                if (versions.Length > 0)
+                {
+                    setupVersion = versions[versions.Length - 1].Substring(0, 2);
+                    setupVersionEnt = setupVersion;
+                }
+                key.Close();
+            }
+        }
         //Set Auto Prod (Pro and Premier)
         public void SetAutoProdProPrem()
         {

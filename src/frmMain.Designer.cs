@@ -32,6 +32,7 @@ namespace QBInstallTool
             this.cboProduct = new System.Windows.Forms.ComboBox();
             this.lblVersion = new System.Windows.Forms.Label();
             this.cboVersion = new System.Windows.Forms.ComboBox();
+            this.btnAutoDetect = new System.Windows.Forms.Button();
             this.btnCleanInstall = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -75,12 +76,22 @@ namespace QBInstallTool
             this.cboVersion.Size = new System.Drawing.Size(150, 21);
             this.cboVersion.TabIndex = 3;
             // 
+            // btnAutoDetect
+            // 
+            this.btnAutoDetect.Location = new System.Drawing.Point(15, 75);
+            this.btnAutoDetect.Name = "btnAutoDetect";
+            this.btnAutoDetect.Size = new System.Drawing.Size(100, 23);
+            this.btnAutoDetect.TabIndex = 4;
+            this.btnAutoDetect.Text = "Auto Detect";
+            this.btnAutoDetect.UseVisualStyleBackColor = true;
+            this.btnAutoDetect.Click += new System.EventHandler(this.btnAutoDetect_Click);
+            // 
             // btnCleanInstall
             // 
             this.btnCleanInstall.Location = new System.Drawing.Point(120, 75);
             this.btnCleanInstall.Name = "btnCleanInstall";
             this.btnCleanInstall.Size = new System.Drawing.Size(100, 23);
-            this.btnCleanInstall.TabIndex = 4;
+            this.btnCleanInstall.TabIndex = 5;
             this.btnCleanInstall.Text = "Clean Install";
             this.btnCleanInstall.UseVisualStyleBackColor = true;
             this.btnCleanInstall.Click += new System.EventHandler(this.btnCleanInstall_Click);
@@ -91,6 +102,7 @@ namespace QBInstallTool
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(234, 111);
             this.Controls.Add(this.btnCleanInstall);
+            this.Controls.Add(this.btnAutoDetect);
             this.Controls.Add(this.cboVersion);
             this.Controls.Add(this.lblVersion);
             this.Controls.Add(this.cboProduct);
@@ -110,6 +122,7 @@ namespace QBInstallTool
         private System.Windows.Forms.ComboBox cboProduct;
         private System.Windows.Forms.Label lblVersion;
         private System.Windows.Forms.ComboBox cboVersion;
+        private System.Windows.Forms.Button btnAutoDetect;
         private System.Windows.Forms.Button btnCleanInstall;
     }
 }

@@ -32,6 +32,24 @@ namespace QBInstallTool
             }
             cboVersion.SelectedIndex = 0;
         }
+        //Auto Detect the installed version
+        private void btnAutoDetect_Click(object sender, EventArgs e)
+        {
+            cleanInstall.GetSetupVersion();
+            if (cboProduct.SelectedIndex == 1)
+            {
+                cleanInstall.SetAutoEnt();
+            }
+            else
+            {
+                cleanInstall.SetAutoProdProPrem();
+            }
+            //Keeps the selection when ProdYear is not in the list (nothing installed)
+            if (cboVersion.Items.Contains(cleanInstall.ProdYear))
+            {
+                cboVersion.SelectedItem = cleanInstall.ProdYear;
+            }
+        }
         //Clean Install
         private void btnCleanInstall_Click(object sender, EventArgs e)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using Microsoft.Win32;
 using Xunit;
 
 namespace QBInstallTool
@@ -51,6 +52,34 @@ namespace QBInstallTool
             {
                 Environment.CurrentDirectory = before;
                 Directory.Delete(work, true);
+            }
+        }
+
+        [Fact]
+        public void GetSetupVersionGivesTheHighestInstalledVersionsYear()
+        {
+            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit\QuickBooks", false);
+            clsCleanInstall cleanInstall = new clsCleanInstall();
+            cleanInstall.ProdYear = "2019";
+
+            //No such key: ProdYear stays as it was
+            cleanInstall.GetSetupVersion();
+            cleanInstall.SetAutoProdProPrem();
+            Assert.Equal("2019", cleanInstall.ProdYear);
+
+            Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Intuit\QuickBooks\26.0").Close();
+            Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Intuit\QuickBooks\28.0").Close();
+            try
+            {
+                cleanInstall.GetSetupVersion();
+                cleanInstall.SetAutoProdProPrem();
+                Assert.Equal("2018", cleanInstall.ProdYear);
+                cleanInstall.SetAutoEnt();
+                Assert.Equal("18.0", cleanInstall.ProdYear);
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit\QuickBooks");
             }
         }
     }
