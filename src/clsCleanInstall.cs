@@ -193,19 +193,19 @@ namespace QBInstallTool
             //Calculate active user profile
             string num = "";
             // A dotted ProdYear comes from SetAutoEnt, so its first two characters are the year;
-            // otherwise the year is four digits and the last two are taken. Enterprise values "9",
-            // "8" and "7" have no dot, so Substring(2) throws on them.
+            // otherwise the last two characters are taken, or the whole of the Enterprise values
+            // "9", "8" and "7".
             if (ProdYear.Contains("."))
             {
                 num = ProdYear.Substring(0, 2);
             }
             else
             {
-                num = ProdYear.Substring(2);
+                num = ProdYear.Substring(Math.Max(0, ProdYear.Length - 2));
             }
-            // Adds 10 to the two-digit year to form the service account suffix: ProdYear "2019"
-            // gives num "19" and value 29, and "19.0" gives the same; an empty ProdYear makes
-            // Substring(2) throw before any process is killed.
+            // Adds 10 to the year to form the service account suffix: ProdYear "2019" gives num
+            // "19" and value 29, "19.0" gives the same and "9" gives 19; an empty ProdYear makes
+            // int.Parse throw before any process is killed.
             int value = int.Parse(num) + 10;
             string user = "QBDataServiceUser" + value;
 
@@ -300,7 +300,7 @@ namespace QBInstallTool
             //OS (XP and Lower)
             if (osMajor < 6)
             {
-                path5 = @"C:\Documents and Settings\" + user + @"\Local Settings\Application Data\Intuit" + Product + " " + ProdYear;
+                path5 = @"C:\Documents and Settings\" + user + @"\Local Settings\Application Data\Intuit\QuickBooks" + Product + " " + ProdYear;
                 path6 = @"C:\Program Files\Intuit\QuickBooks" + Product + " " + ProdYear;
                 path7 = @"C:\Documents and Settings\All Users\Application Data\Intuit\QuickBooks" + Product + " " + ProdYear;
 

@@ -12,6 +12,7 @@ namespace QBInstallTool
         [Theory]
         [InlineData("2019", "QBDataServiceUser29")]
         [InlineData("19.0", "QBDataServiceUser29")]
+        [InlineData("9", "QBDataServiceUser19")]
         public void KillTasksEndsTheProcessesAndNamesTheServiceUser(string prodYear, string serviceUser)
         {
             string program = Path.Combine(Path.GetTempPath(), "qbw32.exe");
