@@ -18,13 +18,30 @@ namespace QBInstallTool
             string program = Path.Combine(Path.GetTempPath(), "qbw32.exe");
             File.Copy("/bin/sleep", program, true);
             Process qb = Process.Start(program, "60");
-            clsCleanInstall cleanInstall = new clsCleanInstall();
-            cleanInstall.ProdYear = prodYear;
+            try
+            {
+                //Process.Start can return before the new process bears its name
+                while (File.ReadAllText("/proc/" + qb.Id + "/comm").Trim() != "qbw32.exe")
+                {
+                    System.Threading.Thread.Sleep(10);
+                }
+                clsCleanInstall cleanInstall = new clsCleanInstall();
+                cleanInstall.ProdYear = prodYear;
 
-            cleanInstall.KillTasks();
+                cleanInstall.KillTasks();
 
-            Assert.True(qb.WaitForExit(5000));
-            Assert.Contains(serviceUser, File.ReadAllText(Path.Combine(Path.GetTempPath(), "taskkill.bat")));
+                Assert.True(qb.WaitForExit(5000));
+                Assert.Contains(serviceUser, File.ReadAllText(Path.Combine(Path.GetTempPath(), "taskkill.bat")));
+            }
+            finally
+            {
+                //A process left running would keep the next case from copying over its file
+                if (!qb.HasExited)
+                {
+                    qb.Kill();
+                    qb.WaitForExit();
+                }
+            }
         }
 
         [Fact]
