@@ -210,7 +210,7 @@ namespace QBInstallTool
             string user = "QBDataServiceUser" + value;
 
             //Auto killtask
-            string filename = (Path.GetTempPath() + "taskkill" + ".bat");
+            string filename = Path.GetTempPath() + "taskkill.bat";
             // Deletes any leftover batch file so that only this run's commands execute.
             if (File.Exists(filename))
             {
@@ -236,14 +236,12 @@ namespace QBInstallTool
             }
             // Runs the batch file through cmd without a window and blocks until every taskkill has
             // finished, so the folders are no longer held open when Cleaninstall renames them. The
-            // exit code is read but never checked, so a failed kill still lets the renames go
-            // ahead.
+            // exit code is not checked, so a failed kill still lets the renames go ahead.
             ProcessStartInfo startInfo = new ProcessStartInfo("cmd.exe", "/c " + filename);
             startInfo.CreateNoWindow = true;
             startInfo.UseShellExecute = false;
             Process process = Process.Start(startInfo);
             process.WaitForExit();  // Waits here for the process to exit.
-            int result = process.ExitCode;
             process.Close();
         }
         //Clean Install
