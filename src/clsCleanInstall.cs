@@ -16,8 +16,7 @@ namespace QBInstallTool
         /// </summary>
         int osMajor = System.Environment.OSVersion.Version.Major;
         /// <summary>
-        /// Cleaninstall builds profile paths from this logged-on user, while KillTasks uses its own
-        /// local variable of the same name for the service account.
+        /// Cleaninstall builds profile paths from this logged-on user.
         /// </summary>
         string user = System.Environment.UserName;
         private string setupVersion = "";
@@ -207,7 +206,7 @@ namespace QBInstallTool
             // "19" and value 29, "19.0" gives the same and "9" gives 19; an empty ProdYear makes
             // int.Parse throw before any process is killed.
             int value = int.Parse(num) + 10;
-            string user = "QBDataServiceUser" + value;
+            string serviceUser = "QBDataServiceUser" + value;
 
             //Auto killtask
             string filename = Path.GetTempPath() + "taskkill.bat";
@@ -231,7 +230,7 @@ namespace QBInstallTool
                    "\r\ntaskkill.exe /IM QBIDPservice.exe /F" + //QB IDP
                    "\r\ntaskkill.exe /IM IntuitDataProtect.exe /F" +
                    "\r\ntaskkill.exe /IM IntuitSyncManager.exe /F" +
-                   "\r\ntaskkill.exe /FI \"imagename eq QBDBMgrN.exe\" /FI \"username eq " + user + "\" /F"); //QBDBMgrN (for active user only)
+                   "\r\ntaskkill.exe /FI \"imagename eq QBDBMgrN.exe\" /FI \"username eq " + serviceUser + "\" /F"); //QBDBMgrN (for active user only)
                 writer.Close();
             }
             // Runs the batch file through cmd without a window and blocks until every taskkill has
